@@ -20,6 +20,12 @@ public class VRCameraScript : MonoBehaviour
         mCamera.Play();
     }
 
+    // Releases the device camera when this object is destroyed or the scene is left.
+    void OnDestroy()
+    {
+        mCamera.Stop();
+    }
+
     void Update()
     {
 

@@ -20,9 +20,12 @@ namespace UnityEngine
             return o != null && o.Alive;
         }
 
+        // Calls OnDestroy on the awoken behaviours that the object took with it.
         public static void Destroy(Object o)
         {
+            List<MonoBehaviour> awoken = Host.Awoken();
             o.destroyed = true;
+            awoken.Where(b => !b.Alive).ToList().ForEach(b => b.Call("OnDestroy"));
         }
 
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -401,6 +404,11 @@ namespace UnityEngine
         {
             isPlaying = true;
         }
+
+        public void Stop()
+        {
+            isPlaying = false;
+        }
     }
 
     // Not Unity's API: the host's side, what the engine's player loop does.
@@ -418,9 +426,15 @@ namespace UnityEngine
             GameObject.scene.Remove(asset);
         }
 
-        // Empties the scene and restarts the clocks, for a new scene.
+        internal static List<MonoBehaviour> Awoken()
+        {
+            return GameObject.scene.SelectMany(g => g.components.OfType<MonoBehaviour>()).Where(b => b.awoken && b.Alive).ToList();
+        }
+
+        // Leaves the scene (OnDestroy), empties it and restarts the clocks, for a new scene.
         public static void Clear()
         {
+            Awoken().ForEach(b => b.Call("OnDestroy"));
             GameObject.scene.Clear();
             DG.Tweening.Tween.running.Clear();
             Time.timeScale = 1f;

@@ -167,6 +167,8 @@ public class GameTests
         WebCamTexture feed = (WebCamTexture)GameObject.Find("CameraFeed").GetComponent<RawImage>().texture;
         Assert.True(feed.isPlaying);
         Assert.Equal(Screen.width, feed.width);
+        UnityEngine.Object.Destroy(bigBro);
+        Assert.False(feed.isPlaying);
     }
 
     [Fact]
