@@ -75,8 +75,7 @@ public class SpawnZombieScript : MonoBehaviour
     public void RestartTimer()
     {
         // Next spawn in 1.2 to 3 seconds.
-        totalMiliseconds = Random.Range(120f, 300f)
-            ;
+        totalMiliseconds = Random.Range(120f, 300f);
         isFinished = false;
         
     }

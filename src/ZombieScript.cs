@@ -46,7 +46,7 @@ public class ZombieScript : MonoBehaviour
             if (zombieImage.localScale == endScale)
             {
                 Debug.Log("ate brains");
-                ZombeAteBrains();
+                ZombieAteBrains();
             }
         }
     }
@@ -59,7 +59,7 @@ public class ZombieScript : MonoBehaviour
         zombieSound.Play();
     }
 
-    void ZombeAteBrains()
+    void ZombieAteBrains()
     {
         Destroy(gameObject);
         pauseMenu.GameOver();
